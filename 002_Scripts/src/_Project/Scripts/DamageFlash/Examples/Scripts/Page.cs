@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace DamageFlash.Examples.Scripts
+{
+    public class Page : MonoBehaviour
+    {
+        public bool SkipCurtain;
+    }
+}
