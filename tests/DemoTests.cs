@@ -1,6 +1,6 @@
-using System.Linq;
 using DamageFlash.Examples.Scripts;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static DamageFlash.Tests.Scene;
 
@@ -13,14 +13,6 @@ namespace DamageFlash.Tests
             Engine.Play();
         }
 
-        static void AssertDirection(float x, float y, float z, Transform transform)
-        {
-            var forward = transform.forward;
-            Assert.Equal(x, forward.x, 3);
-            Assert.Equal(y, forward.y, 3);
-            Assert.Equal(z, forward.z, 3);
-        }
-
         [Fact]
         public void RotateMeTurnsItsTransformByTheAnglePerSecond()
         {
@@ -31,7 +23,7 @@ namespace DamageFlash.Tests
 
             Run(1f);
 
-            AssertDirection(1f, 0f, 0f, model);
+            Assert.Equal(90f, Yaw(model), 3);
         }
 
         [Fact]
@@ -44,7 +36,10 @@ namespace DamageFlash.Tests
 
             Engine.Step(0.25f);
 
-            AssertDirection(0f, 0.6f, 0.8f, label.transform);
+            var forward = label.transform.forward;
+            Assert.Equal(0f, forward.x, 3);
+            Assert.Equal(0.6f, forward.y, 3);
+            Assert.Equal(0.8f, forward.z, 3);
         }
 
         [Fact]
@@ -113,6 +108,89 @@ namespace DamageFlash.Tests
             Assert.Equal("switched finished", events);
             Run(1f);
             Assert.All(bars, bar => Assert.Equal(0f, bar.localScale.x));
+        }
+
+        static string Blinks(Component flash, float seconds)
+        {
+            var shown = "";
+            for (var time = 0f; time < seconds; time += 0.25f)
+            {
+                Engine.Step(0.25f);
+                var material = Renderers(flash)[0].sharedMaterials[0];
+                shown += material.shader.name == "Standard" ? "-" : material.GetColor("_Color").r == 1f ? "B" : "A";
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void CatHitPlaysTheSoundAndFlashes()
+        {
+            var cat = AddFlash(DamageMaterial("DamageFlash3D"), new Material(Shader.Find("Sprites/Default")));
+            var audio = cat.gameObject.AddComponent<AudioSource>();
+            Engine.SetField(cat.gameObject.AddComponent<CatHit>(), "_damageFlash", cat);
+            Engine.Step(0.25f);
+
+            cat.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D());
+            Engine.Step(0.25f);
+
+            Assert.True(audio.isPlaying);
+            Assert.Equal("Damage Flash/Damage Flash 2D", Renderers(cat)[0].sharedMaterials[0].shader.name);
+        }
+
+        [Fact]
+        public void Random3DBlinkFlashesTheNextMaterialEverySecondFromTwoSeconds()
+        {
+            var model = AddFlash(null, new Material(Shader.Find("Standard")));
+            var blink = model.gameObject.AddComponent<Random3DBlink>();
+            Engine.SetField(blink, "_materials", new[] { DamageMaterial("DamageFlash3D", 0.5f), DamageMaterial("DamageFlash3D", 1f) });
+            Engine.SetField(blink, "_damageEffect", model);
+
+            Assert.Equal("---------BB--AA--BB--AA-", Blinks(model, 6f));
+        }
+
+        [Fact]
+        public void RandomBlinkTurnsAndPlaysTheNextClipWithItsMaterial()
+        {
+            var model = AddFlash(null, new Material(Shader.Find("Standard")));
+            var animation = model.gameObject.AddComponent<Animation>();
+            var clips = new[] { new AnimationClip { name = "Idle" }, new AnimationClip { name = "Hit" }, new AnimationClip { name = "Jump" } };
+            foreach (var clip in clips) animation.AddClip(clip, clip.name);
+            var blink = model.gameObject.AddComponent<RandomBlink>();
+            Engine.SetField(blink, "_materials", new[] { DamageMaterial("DamageFlash3D", 0.5f), DamageMaterial("DamageFlash3D", 1f) });
+            Engine.SetField(blink, "_damageEffect", model);
+            Engine.SetField(blink, "_animation", animation);
+            Engine.SetField(blink, "_transform", model.transform);
+
+            Assert.Equal("---------BB--AA--AA--BB--AA-", Blinks(model, 7f));
+            Assert.Same(clips[2], animation.clip);
+            Assert.True(animation.isPlaying);
+            Assert.Equal(-30f + 6f * 7f, Yaw(model.transform), 3);
+        }
+
+        [Fact]
+        public void RestartFlashTestFlashesEachObjectFromItsButton()
+        {
+            var plain = AddFlash(DamageMaterial("DamageFlash3D"), new Material(Shader.Find("Standard")));
+            var restart = AddFlash(DamageMaterial("DamageFlash3D"), new Material(Shader.Find("Standard")));
+            Engine.SetField(restart, "_restart", true);
+            var test = Add<RestartFlashTest>("Restart Test");
+            var buttons = new[] { Add<Button>("Flash"), Add<Button>("Flash With Restart") };
+            Engine.SetField(test, "_buttonFlash", buttons[0]);
+            Engine.SetField(test, "_buttonFlashWithRestart", buttons[1]);
+            Engine.SetField(test, "_damageFlash", plain);
+            Engine.SetField(test, "_damageFlashWithRestart", restart);
+            Engine.Step(0.25f);
+
+            buttons[0].onClick.Invoke();
+            Engine.Step(0.25f);
+            Assert.Equal("Damage Flash/Damage Flash 3D", Renderers(plain)[0].sharedMaterials[0].shader.name);
+            Assert.Equal("Standard", Renderers(restart)[0].sharedMaterials[0].shader.name);
+
+            buttons[1].onClick.Invoke();
+            Engine.Step(0.25f);
+            Assert.Equal("Damage Flash/Damage Flash 3D", Renderers(restart)[0].sharedMaterials[0].shader.name);
+            Assert.Equal(0.5f, StartTime(Renderers(restart)[0]));
+            Assert.Equal(0f, StartTime(Renderers(plain)[0]));
         }
     }
 }

@@ -18,5 +18,42 @@ namespace DamageFlash.Tests
         {
             for (var time = 0f; time < seconds; time += step) Engine.Step(step);
         }
+
+        public static Material DamageMaterial(string shader, float red = 1f)
+        {
+            var material = new Material(Resources.Load<Shader>(shader));
+            material.SetColor("_Color", new Color(red, 0f, 0f));
+            material.SetColor("_Highlight", new Color(0.1f, 0.2f, 0.3f));
+            material.SetFloat("_ContrastPoint", 0.4f);
+            material.SetFloat("_Contrast", 2f);
+            material.SetFloat("_FlashesPerSecond", 4f);
+            return material;
+        }
+
+        public static Scripts.DamageFlash AddFlash(Material damage, params Material[] originals)
+        {
+            var flash = Add<Scripts.DamageFlash>("Flashing");
+            Engine.SetField(flash, "_damageMaterial", damage);
+            foreach (var original in originals) Add<Renderer>("Part", flash).sharedMaterials = new[] { original };
+            return flash;
+        }
+
+        public static Renderer[] Renderers(Component root)
+        {
+            return root.GetComponentsInChildren<Renderer>(true);
+        }
+
+        public static float StartTime(Renderer renderer)
+        {
+            var block = new MaterialPropertyBlock();
+            renderer.GetPropertyBlock(block);
+            return block.GetFloat("_StartTime");
+        }
+
+        public static float Yaw(Transform transform)
+        {
+            var forward = transform.forward;
+            return System.MathF.Atan2(forward.x, forward.z) * 180f / System.MathF.PI;
+        }
     }
 }

@@ -13,7 +13,9 @@ namespace UnityEngine
 
         public static Shader Find(string name)
         {
-            return new Shader { name = name };
+            var shader = new Shader { name = name };
+            if (name == "Sprites/Default") shader.tags["RenderType"] = "Transparent";
+            return shader;
         }
     }
 
