@@ -11,7 +11,7 @@ namespace DamageFlash.Tests
         {
             var gameObject = new GameObject(name);
             gameObject.transform.SetParent(parent?.transform);
-            return gameObject.AddComponent<T>();
+            return gameObject.GetComponent<T>() ?? gameObject.AddComponent<T>();
         }
 
         public static void Run(float seconds, float step = 0.25f)

@@ -34,6 +34,7 @@ namespace DamageFlash.Examples.Scripts
             foreach (Transform p in _pagesRoot) pages.Add(p);
             _pages = pages.ToArray();
             ShowPage();
+            InvokeRepeating(nameof(AutoNextPage), 5f, 5f);
         }
 
         void Switched()
@@ -72,6 +73,7 @@ namespace DamageFlash.Examples.Scripts
             _index--;
             if (_index < 0)
                 _index = _pages.Length - 1;
+            _curtain.Skip = _pages[_index].GetComponent<Page>().SkipCurtain;
             _curtain.Play();
         }
 
@@ -80,6 +82,7 @@ namespace DamageFlash.Examples.Scripts
             _index++;
             if (_index >= _pages.Length)
                 _index -= _pages.Length;
+            _curtain.Skip = _pages[_index].GetComponent<Page>().SkipCurtain;
             _curtain.Play();
         }
 
