@@ -137,7 +137,7 @@ namespace UnityEngine
             foreach (var repeat in _repeats.ToList())
             {
                 if (repeat.Due > Time.timeSinceLevelLoad || !_repeats.Contains(repeat)) continue;
-                repeat.Due += repeat.Rate;
+                repeat.Due = Time.timeSinceLevelLoad + repeat.Rate;
                 Call(repeat.Method);
             }
 

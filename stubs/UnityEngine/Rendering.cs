@@ -14,7 +14,7 @@ namespace UnityEngine
         public static Shader Find(string name)
         {
             var shader = new Shader { name = name };
-            if (name == "Sprites/Default") shader.tags["RenderType"] = "Transparent";
+            if (name is "Sprites/Default" or "Legacy Shaders/Transparent/Diffuse") shader.tags["RenderType"] = "Transparent";
             return shader;
         }
     }
