@@ -61,22 +61,11 @@ namespace DamageFlash.Tests
             Assert.Equal(Vector2.zero, body.velocity);
         }
 
-        static Curtain AddCurtain(out Transform[] bars)
-        {
-            var curtain = Add<Curtain>("Curtain");
-            bars = new[] { Add<Transform>("Bar 1", curtain), Add<Transform>("Bar 2", curtain) };
-            Engine.SetField(curtain, "_transforms", bars);
-            Engine.SetField(curtain, "_curve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f)));
-            Engine.SetField(curtain, "_maxScale", 2f);
-            Engine.SetField(curtain, "_speed", 4f);
-            Engine.Step(0.25f);
-            return curtain;
-        }
-
         [Fact]
         public void CurtainCoversBarAfterBarThenOpens()
         {
-            var curtain = AddCurtain(out var bars);
+            var curtain = AddCurtain(4f, out var bars);
+            Engine.Step(0.25f);
             var switched = 0;
             var finished = 0;
             curtain.Switched += () => switched++;
@@ -98,7 +87,8 @@ namespace DamageFlash.Tests
         [Fact]
         public void CurtainSkipSwitchesAtOnceWithoutMoving()
         {
-            var curtain = AddCurtain(out var bars);
+            var curtain = AddCurtain(4f, out var bars);
+            Engine.Step(0.25f);
             var events = "";
             curtain.Switched += () => events += "switched ";
             curtain.Finished += () => events += "finished";

@@ -19,6 +19,17 @@ namespace DamageFlash.Tests
             for (var time = 0f; time < seconds; time += step) Engine.Step(step);
         }
 
+        public static Examples.Scripts.Curtain AddCurtain(float speed, out Transform[] bars)
+        {
+            var curtain = Add<Examples.Scripts.Curtain>("Curtain");
+            bars = new[] { Add<Transform>("Bar 1", curtain), Add<Transform>("Bar 2", curtain) };
+            Engine.SetField(curtain, "_transforms", bars);
+            Engine.SetField(curtain, "_curve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f)));
+            Engine.SetField(curtain, "_maxScale", 2f);
+            Engine.SetField(curtain, "_speed", speed);
+            return curtain;
+        }
+
         public static Material DamageMaterial(string shader, float red = 1f)
         {
             var material = new Material(Resources.Load<Shader>(shader));

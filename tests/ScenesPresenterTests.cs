@@ -21,11 +21,7 @@ namespace DamageFlash.Tests
         {
             Engine.Play();
             var presenter = Add<ScenesPresenter>("Presenter");
-            var curtain = Add<Curtain>("Curtain");
-            Engine.SetField(curtain, "_transforms", new[] { Add<Transform>("Bar", curtain), Add<Transform>("Bar", curtain) });
-            Engine.SetField(curtain, "_curve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f)));
-            Engine.SetField(curtain, "_maxScale", 2f);
-            Engine.SetField(curtain, "_speed", 16f);
+            var curtain = AddCurtain(16f, out _);
             _camera = Add<Camera>("Main Camera");
             _camera.gameObject.tag = "MainCamera";
             var root = Add<Transform>("Pages");
