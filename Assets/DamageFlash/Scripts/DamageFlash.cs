@@ -74,8 +74,7 @@ namespace DamageFlash.Scripts
 
                         if (mat.shader.name == "Sprites/Default" && _damageMaterial.shader.name != "Damage Flash/Damage Flash 2D")
                         {
-                            var shader = Resources.Load<Shader>("DamageFlash2D");
-                            material.shader = shader;
+                            material.shader = Resources.Load<Shader>("DamageFlash2D");
                         }
                         else
                         {
@@ -87,13 +86,11 @@ namespace DamageFlash.Scripts
                             {
                                 if (currentIsTransparent)
                                 {
-                                    var shader = Resources.Load<Shader>("DamageFlash3D_Transparent");
-                                    material.shader = shader;
+                                    material.shader = Resources.Load<Shader>("DamageFlash3D_Transparent");
                                 }
                                 else
                                 {
-                                    var shader = Resources.Load<Shader>("DamageFlash3D");
-                                    material.shader = shader;
+                                    material.shader = Resources.Load<Shader>("DamageFlash3D");
                                 }
                             }
                         }
