@@ -79,12 +79,12 @@ namespace DamageFlash.Scripts
                         else
                         {
                             
-                            var originalIsTransparent = material.GetTag("RenderType", true) == "Transparent";
-                            var currentIsTransparent = mat.GetTag("RenderType", true) == "Transparent";
+                            var flashIsTransparent = material.GetTag("RenderType", true) == "Transparent";
+                            var originalIsTransparent = mat.GetTag("RenderType", true) == "Transparent";
 
-                            if (originalIsTransparent != currentIsTransparent)
+                            if (flashIsTransparent != originalIsTransparent)
                             {
-                                if (currentIsTransparent)
+                                if (originalIsTransparent)
                                 {
                                     material.shader = Resources.Load<Shader>("DamageFlash3D_Transparent");
                                 }
@@ -217,9 +217,9 @@ namespace DamageFlash.Scripts
             flashMat.SetFloat(floatName, _damageMaterial.GetFloat(floatName));
         }
 
-        private void CopyColor(string floatName, ref Material flashMat)
+        private void CopyColor(string colorName, ref Material flashMat)
         {
-            flashMat.SetColor(floatName, _damageMaterial.GetColor(floatName));
+            flashMat.SetColor(colorName, _damageMaterial.GetColor(colorName));
         }
     }
 }

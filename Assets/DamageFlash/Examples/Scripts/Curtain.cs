@@ -53,8 +53,8 @@ namespace DamageFlash.Examples.Scripts
             for (var i = 0; i < _transforms.Length; i++)
             {
                 var value = _value - i * _diff;
-                var rnd = Mathf.InverseLerp(0f, _maxScale, value);
-                var curve = _curve.Evaluate(rnd);
+                var normalized = Mathf.InverseLerp(0f, _maxScale, value);
+                var curve = _curve.Evaluate(normalized);
                 value = Mathf.Lerp(0f, _maxScale, curve);
                 var scale = _transforms[i].localScale;
                 scale.x = value;
